@@ -1,0 +1,50 @@
+-- The priverix database on PostgreSQL, made from nothing. The pages' SQL was written for SQL
+-- Server: the operator + on text and month(date) let PostgreSQL run it as it is.
+
+create operator + (leftarg = text, rightarg = text, function = textcat);
+
+create function month(date) returns int as $$
+    select cast(extract(month from $1) as int)
+$$ language sql immutable;
+
+create table Estado (
+    Id serial primary key,
+    Sigla varchar(2) not null unique,
+    Nome varchar(50) not null
+);
+
+insert into Estado (Sigla, Nome) values
+    ('AC', 'Acre'), ('AL', 'Alagoas'), ('AP', 'Amapá'), ('AM', 'Amazonas'), ('BA', 'Bahia'),
+    ('CE', 'Ceará'), ('DF', 'Distrito Federal'), ('ES', 'Espírito Santo'), ('GO', 'Goiás'),
+    ('MA', 'Maranhão'), ('MT', 'Mato Grosso'), ('MS', 'Mato Grosso do Sul'), ('MG', 'Minas Gerais'),
+    ('PA', 'Pará'), ('PB', 'Paraíba'), ('PR', 'Paraná'), ('PE', 'Pernambuco'), ('PI', 'Piauí'),
+    ('RJ', 'Rio de Janeiro'), ('RN', 'Rio Grande do Norte'), ('RS', 'Rio Grande do Sul'),
+    ('RO', 'Rondônia'), ('RR', 'Roraima'), ('SC', 'Santa Catarina'), ('SP', 'São Paulo'),
+    ('SE', 'Sergipe'), ('TO', 'Tocantins');
+
+create table Atividade (
+    Id serial primary key,
+    Nome varchar(50) not null unique
+);
+
+insert into Atividade (Nome) values
+    ('Futebol'), ('Natação'), ('Judô'), ('Ballet'), ('Xadrez');
+
+create table Aluno (
+    Id serial primary key,
+    IdAtividade int not null references Atividade (Id),
+    IdEstado int not null references Estado (Id),
+    Matricula varchar(20) not null unique,
+    Cpf varchar(14) not null unique,
+    Nome varchar(100) not null,
+    Endereco varchar(200) not null,
+    Cep varchar(9) not null,
+    Telefone varchar(20) not null,
+    Email varchar(100),
+    DataNasc date not null
+);
+
+create view ViewAluno as
+select Aluno.*, Atividade.Nome as NomeAtividade
+from Aluno
+join Atividade on Atividade.Id = Aluno.IdAtividade;
