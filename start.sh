@@ -31,7 +31,7 @@ echo $! > .run/fastcgi.pid
 nginx -p "$PWD/.run/" -c "$PWD/nginx.conf"
 
 for i in $(seq 1 120); do
-    if curl -s -o /dev/null http://127.0.0.1:8080/; then
+    if curl -sf -o /dev/null http://127.0.0.1:8080/; then
         echo "priverix: http://127.0.0.1:8080/"
         exit 0
     fi

@@ -48,3 +48,11 @@ create view ViewAluno as
 select Aluno.*, Atividade.Nome as NomeAtividade
 from Aluno
 join Atividade on Atividade.Id = Aluno.IdAtividade;
+
+-- Deletes a student: "RETURN_VALUE" is -10 when no student has that id, else 0.
+create function AlunoExcluir(id int, out "RETURN_VALUE" int) as $$
+begin
+    delete from Aluno where Aluno.Id = AlunoExcluir.id;
+    "RETURN_VALUE" := case when found then 0 else -10 end;
+end
+$$ language plpgsql;
