@@ -56,3 +56,28 @@ begin
     "RETURN_VALUE" := case when found then 0 else -10 end;
 end
 $$ language plpgsql;
+
+-- Inserts a student and sets id to the new one: "RETURN_VALUE" is 10 when the activity does not
+-- exist, 20 when the state does not, 30 when the matricula is registered, 40 when the CPF is, else 0.
+create function AlunoInserir(inout id int, idAtividade int, idEstado int, matricula varchar, cpf varchar,
+    nome varchar, endereco varchar, cep varchar, telefone varchar, email varchar, dataNasc date,
+    out "RETURN_VALUE" int) as $$
+begin
+    if not exists (select 1 from Atividade where Atividade.Id = AlunoInserir.idAtividade) then
+        "RETURN_VALUE" := 10;
+    elsif not exists (select 1 from Estado where Estado.Id = AlunoInserir.idEstado) then
+        "RETURN_VALUE" := 20;
+    elsif exists (select 1 from Aluno where Aluno.Matricula = AlunoInserir.matricula) then
+        "RETURN_VALUE" := 30;
+    elsif exists (select 1 from Aluno where Aluno.Cpf = AlunoInserir.cpf) then
+        "RETURN_VALUE" := 40;
+    else
+        insert into Aluno (IdAtividade, IdEstado, Matricula, Cpf, Nome, Endereco, Cep, Telefone, Email, DataNasc)
+        values (AlunoInserir.idAtividade, AlunoInserir.idEstado, AlunoInserir.matricula, AlunoInserir.cpf,
+            AlunoInserir.nome, AlunoInserir.endereco, AlunoInserir.cep, AlunoInserir.telefone,
+            AlunoInserir.email, AlunoInserir.dataNasc)
+        returning Aluno.Id into id;
+        "RETURN_VALUE" := 0;
+    end if;
+end
+$$ language plpgsql;
