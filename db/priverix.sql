@@ -81,3 +81,28 @@ begin
     end if;
 end
 $$ language plpgsql;
+
+-- Alters a student: "RETURN_VALUE" is 10 when the activity does not exist, 20 when the state does
+-- not, 30 when another student has the matricula, 40 when another has the CPF, else 0.
+create function AlunoAlterar(id int, idAtividade int, idEstado int, matricula varchar, cpf varchar,
+    nome varchar, endereco varchar, cep varchar, telefone varchar, email varchar, dataNasc date,
+    out "RETURN_VALUE" int) as $$
+begin
+    if not exists (select 1 from Atividade where Atividade.Id = AlunoAlterar.idAtividade) then
+        "RETURN_VALUE" := 10;
+    elsif not exists (select 1 from Estado where Estado.Id = AlunoAlterar.idEstado) then
+        "RETURN_VALUE" := 20;
+    elsif exists (select 1 from Aluno where Aluno.Matricula = AlunoAlterar.matricula and Aluno.Id <> AlunoAlterar.id) then
+        "RETURN_VALUE" := 30;
+    elsif exists (select 1 from Aluno where Aluno.Cpf = AlunoAlterar.cpf and Aluno.Id <> AlunoAlterar.id) then
+        "RETURN_VALUE" := 40;
+    else
+        update Aluno set IdAtividade = AlunoAlterar.idAtividade, IdEstado = AlunoAlterar.idEstado,
+            Matricula = AlunoAlterar.matricula, Cpf = AlunoAlterar.cpf, Nome = AlunoAlterar.nome,
+            Endereco = AlunoAlterar.endereco, Cep = AlunoAlterar.cep, Telefone = AlunoAlterar.telefone,
+            Email = AlunoAlterar.email, DataNasc = AlunoAlterar.dataNasc
+        where Aluno.Id = AlunoAlterar.id;
+        "RETURN_VALUE" := 0;
+    end if;
+end
+$$ language plpgsql;

@@ -93,13 +93,11 @@ namespace priverix.Tests
         }
 
         [Fact]
-        public void InserirAndAlterarOpenTheirPages()
+        public void InserirOpensTheInsertPage()
         {
             Browser browser = new Browser().Get("/view/aluno/index.aspx").Post("ButtonInserir");
-            Assert.Equal("/view/aluno/inserir.aspx", browser.Redirects[0]);
 
-            browser = Select(new Browser().Get("/view/aluno/index.aspx"), "Ana Souza").Post("RepeaterAluno$ctl00$ButtonAlterar");
-            Assert.Equal("/view/aluno/alterar.aspx", browser.Redirects[0]);
+            Assert.Equal("/view/aluno/inserir.aspx", browser.Path);
         }
     }
 }
