@@ -1,0 +1,66 @@
+using System;
+using Xunit;
+
+namespace priverix.Tests
+{
+    public class RelatorioTests
+    {
+        public RelatorioTests()
+        {
+            Db.Reset();
+            Db.Aluno("2026000001", "11122233344", "Ana Souza", new DateTime(2010, 3, 5), 1);
+            Db.Aluno("2026000002", "55566677788", "Bruno Lima", new DateTime(2011, 7, 20), 2);
+            Db.Aluno("2026000003", "99988877766", "Carla Dias", new DateTime(2012, 9, 15), 2);
+        }
+
+        [Fact]
+        public void EachChoiceOpensItsReport()
+        {
+            string[] pages = { "aluno", "alunoaniversario", "alunodevedor", "alunoatividade" };
+            for (int choice = 1; choice <= 4; choice++)
+            {
+                Browser browser = new Browser().Get("/view/relatorio/index.aspx").Post("ButtonOk", null, ("RadioButtonListRelatorio", choice.ToString()));
+                Assert.Equal("/view/relatorio/" + pages[choice - 1] + ".aspx", browser.Redirects[0]);
+            }
+
+            Assert.Empty(new Browser().Get("/view/relatorio/index.aspx").Post("ButtonOk").Redirects);
+        }
+
+        [Fact]
+        public void StudentReportFiltersAndMostrarTodosShowsAll()
+        {
+            Browser browser = new Browser().Get("/view/relatorio/aluno.aspx");
+            Assert.Contains("<td>Ana Souza</td>", browser.Html);
+
+            browser.Post("ButtonFiltrar", null, ("TextBoxFiltroNome", "Lim"));
+            Assert.Contains("<td>Bruno Lima</td>", browser.Html);
+            Assert.DoesNotContain("Ana Souza", browser.Html);
+            Assert.DoesNotContain("Carla Dias", browser.Html);
+
+            browser.Post("ButtonMostrarTodos");
+            Assert.Contains("<td>Ana Souza</td>", browser.Html);
+            Assert.Contains("<td>Bruno Lima</td>", browser.Html);
+            Assert.Contains("<td>Carla Dias</td>", browser.Html);
+        }
+
+        [Fact]
+        public void BirthdayReportShowsThoseBornInTheMonth()
+        {
+            Browser browser = new Browser().Get("/view/relatorio/alunoaniversario.aspx").Post("ButtonFiltrar", null, ("DropDownListFiltroMes", "7"));
+
+            Assert.Contains("<td>Bruno Lima</td>", browser.Html);
+            Assert.DoesNotContain("Ana Souza", browser.Html);
+            Assert.DoesNotContain("Carla Dias", browser.Html);
+        }
+
+        [Fact]
+        public void ActivityReportShowsThatActivitysStudents()
+        {
+            Browser browser = new Browser().Get("/view/relatorio/alunoatividade.aspx").Post("ButtonFiltrar", null, ("DropDownListFiltroIdAtividade", "2"));
+
+            Assert.Contains("<td>Bruno Lima</td>", browser.Html);
+            Assert.Contains("<td>Carla Dias</td>", browser.Html);
+            Assert.DoesNotContain("Ana Souza", browser.Html);
+        }
+    }
+}
