@@ -49,6 +49,24 @@ select Aluno.*, Atividade.Nome as NomeAtividade
 from Aluno
 join Atividade on Atividade.Id = Aluno.IdAtividade;
 
+-- A student's monthly fees; DataPagamento stays empty while a fee is unpaid.
+create table Mensalidade (
+    Id serial primary key,
+    IdAluno int not null references Aluno (Id) on delete cascade,
+    Vencimento date not null,
+    Valor numeric(10, 2) not null,
+    DataPagamento date
+);
+
+-- Each student with fees past due and unpaid, their number and the sum owed.
+create view ViewAlunoDevedor as
+select Aluno.Id, Aluno.Matricula, Aluno.Nome, Aluno.Cpf, Aluno.Telefone,
+    count(*) as Mensalidades, sum(Mensalidade.Valor) as ValorDevido
+from Aluno
+join Mensalidade on Mensalidade.IdAluno = Aluno.Id
+where Mensalidade.DataPagamento is null and Mensalidade.Vencimento < current_date
+group by Aluno.Id, Aluno.Matricula, Aluno.Nome, Aluno.Cpf, Aluno.Telefone;
+
 -- Deletes a student: "RETURN_VALUE" is -10 when no student has that id, else 0.
 create function AlunoExcluir(id int, out "RETURN_VALUE" int) as $$
 begin

@@ -72,6 +72,7 @@ namespace priverix.Tests
         [Fact]
         public void ExcluirDeletesTheSelectedStudent()
         {
+            Db.Execute("insert into Mensalidade (IdAluno, Vencimento, Valor) select Id, current_date, 100 from Aluno where Nome = 'Ana Souza'");
             Browser browser = Select(new Browser().Get("/view/aluno/index.aspx"), "Ana Souza");
 
             browser.Post(Excluir);

@@ -62,5 +62,22 @@ namespace priverix.Tests
             Assert.Contains("<td>Carla Dias</td>", browser.Html);
             Assert.DoesNotContain("Ana Souza", browser.Html);
         }
+
+        [Fact]
+        public void DebtorsReportShowsOnlyWhoOwesAFeePastDue()
+        {
+            string fee = "insert into Mensalidade (IdAluno, Vencimento, Valor, DataPagamento) " +
+                "select Id, current_date + $2, $3, $4 from Aluno where Nome = $1";
+            Db.Execute(fee, "Ana Souza", -40, 100m, DBNull.Value);
+            Db.Execute(fee, "Ana Souza", -10, 50.5m, DBNull.Value);
+            Db.Execute(fee, "Bruno Lima", -10, 100m, DateTime.Today);
+            Db.Execute(fee, "Carla Dias", 10, 100m, DBNull.Value);
+
+            Browser browser = new Browser().Get("/view/relatorio/alunodevedor.aspx");
+
+            Assert.Contains("<td>Ana Souza</td><td>11122233344</td><td>1133334444</td><td>2</td><td>150,50</td>", browser.Html);
+            Assert.DoesNotContain("Bruno Lima", browser.Html);
+            Assert.DoesNotContain("Carla Dias", browser.Html);
+        }
     }
 }
