@@ -5,7 +5,7 @@ cd "$(dirname "$0")"
 
 if command -v pg_ctlcluster >/dev/null; then
     pg_lsclusters -h | grep -q online || pg_ctlcluster 15 main start
-    su postgres -c "dropdb --if-exists priverix"
+    su postgres -c "dropdb --force --if-exists priverix"
 fi
 trap 'kill "$(cat .run/fastcgi.pid)" 2>/dev/null; nginx -p "$PWD/.run/" -c "$PWD/nginx.conf" -s quit 2>/dev/null' EXIT
 bash start.sh
