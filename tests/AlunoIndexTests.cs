@@ -56,9 +56,9 @@ namespace priverix.Tests
         }
 
         [Fact]
-        public void SelectingARowShowsTheStudentsDetails()
+        public void SelectingARowOfTheFilteredListShowsTheStudentsDetails()
         {
-            Browser browser = new Browser().Get("/view/aluno/index.aspx");
+            Browser browser = new Browser().Get("/view/aluno/index.aspx").Post("ButtonFiltrar", null, ("TextBoxFiltroNome", "Lim"));
             Assert.DoesNotContain("Aluno selecionado", browser.Html);
 
             Select(browser, "Bruno Lima");

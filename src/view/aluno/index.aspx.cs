@@ -121,6 +121,17 @@ namespace priverix.view.aluno
 
             // atualizar SqlDataSourceListarAluno
             SqlDataSourceListarAluno.SelectCommand = consultaSQL;
+            ViewState["consultaSQL"] = consultaSQL;
+        }
+
+        /// <summary>
+        /// Mono's GridView binds again when a row is selected, so the query of the last filter is
+        /// set again on each postback; its parameters come back in the data source's view state.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (ViewState["consultaSQL"] != null)
+                SqlDataSourceListarAluno.SelectCommand = (string)ViewState["consultaSQL"];
         }
 
         protected void ButtonMostrarTodos_Click(object sender, EventArgs e)
