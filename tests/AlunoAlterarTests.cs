@@ -1,4 +1,3 @@
-using System;
 using Xunit;
 
 namespace priverix.Tests
@@ -7,9 +6,7 @@ namespace priverix.Tests
     {
         public AlunoAlterarTests()
         {
-            Db.Reset();
-            Db.Aluno("2026000001", "11122233344", "Ana Souza", new DateTime(2010, 3, 5), 1);
-            Db.Aluno("2026000002", "55566677788", "Bruno Lima", new DateTime(2011, 7, 20), 2);
+            Db.AnaEBruno();
         }
 
         private static Browser Alterar(string nome)

@@ -1,4 +1,3 @@
-using System;
 using Xunit;
 
 namespace priverix.Tests
@@ -9,9 +8,7 @@ namespace priverix.Tests
 
         public AlunoIndexTests()
         {
-            Db.Reset();
-            Db.Aluno("2026000001", "11122233344", "Ana Souza", new DateTime(2010, 3, 5), 1);
-            Db.Aluno("2026000002", "55566677788", "Bruno Lima", new DateTime(2011, 7, 20), 2);
+            Db.AnaEBruno();
         }
 
         /// <summary>

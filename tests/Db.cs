@@ -23,6 +23,17 @@ namespace priverix.Tests
             Execute("delete from Aluno");
         }
 
+        /// <summary>
+        /// Leaves two students in the database: Ana Souza (born 05/03/2010, activity 1) and
+        /// Bruno Lima (born 20/07/2011, activity 2), in that order.
+        /// </summary>
+        public static void AnaEBruno()
+        {
+            Reset();
+            Aluno("2026000001", "11122233344", "Ana Souza", new DateTime(2010, 3, 5), 1);
+            Aluno("2026000002", "55566677788", "Bruno Lima", new DateTime(2011, 7, 20), 2);
+        }
+
         public static int Aluno(string matricula, string cpf, string nome, DateTime dataNasc, int idAtividade = 1)
         {
             return (int)Execute(

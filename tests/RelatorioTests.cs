@@ -7,9 +7,7 @@ namespace priverix.Tests
     {
         public RelatorioTests()
         {
-            Db.Reset();
-            Db.Aluno("2026000001", "11122233344", "Ana Souza", new DateTime(2010, 3, 5), 1);
-            Db.Aluno("2026000002", "55566677788", "Bruno Lima", new DateTime(2011, 7, 20), 2);
+            Db.AnaEBruno();
             Db.Aluno("2026000003", "99988877766", "Carla Dias", new DateTime(2012, 9, 15), 2);
         }
 
