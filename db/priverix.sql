@@ -75,52 +75,53 @@ begin
 end
 $$ language plpgsql;
 
--- Inserts a student and sets id to the new one: "RETURN_VALUE" is 10 when the activity does not
--- exist, 20 when the state does not, 30 when the matricula is registered, 40 when the CPF is, else 0.
+-- The checks that AlunoInserir and AlunoAlterar share: 10 when the activity does not exist, 20
+-- when the state does not, 30 when a student other than id has the matricula, 40 when one has the
+-- CPF, else 0.
+create function AlunoVerificar(id int, idAtividade int, idEstado int, matricula varchar, cpf varchar)
+    returns int as $$
+begin
+    if not exists (select 1 from Atividade where Atividade.Id = AlunoVerificar.idAtividade) then
+        return 10;
+    elsif not exists (select 1 from Estado where Estado.Id = AlunoVerificar.idEstado) then
+        return 20;
+    elsif exists (select 1 from Aluno where Aluno.Matricula = AlunoVerificar.matricula and Aluno.Id <> AlunoVerificar.id) then
+        return 30;
+    elsif exists (select 1 from Aluno where Aluno.Cpf = AlunoVerificar.cpf and Aluno.Id <> AlunoVerificar.id) then
+        return 40;
+    end if;
+    return 0;
+end
+$$ language plpgsql;
+
+-- Inserts a student and sets id to the new one; "RETURN_VALUE" is that of AlunoVerificar.
 create function AlunoInserir(inout id int, idAtividade int, idEstado int, matricula varchar, cpf varchar,
     nome varchar, endereco varchar, cep varchar, telefone varchar, email varchar, dataNasc date,
     out "RETURN_VALUE" int) as $$
 begin
-    if not exists (select 1 from Atividade where Atividade.Id = AlunoInserir.idAtividade) then
-        "RETURN_VALUE" := 10;
-    elsif not exists (select 1 from Estado where Estado.Id = AlunoInserir.idEstado) then
-        "RETURN_VALUE" := 20;
-    elsif exists (select 1 from Aluno where Aluno.Matricula = AlunoInserir.matricula) then
-        "RETURN_VALUE" := 30;
-    elsif exists (select 1 from Aluno where Aluno.Cpf = AlunoInserir.cpf) then
-        "RETURN_VALUE" := 40;
-    else
+    "RETURN_VALUE" := AlunoVerificar(0, idAtividade, idEstado, matricula, cpf);
+    if "RETURN_VALUE" = 0 then
         insert into Aluno (IdAtividade, IdEstado, Matricula, Cpf, Nome, Endereco, Cep, Telefone, Email, DataNasc)
         values (AlunoInserir.idAtividade, AlunoInserir.idEstado, AlunoInserir.matricula, AlunoInserir.cpf,
             AlunoInserir.nome, AlunoInserir.endereco, AlunoInserir.cep, AlunoInserir.telefone,
             AlunoInserir.email, AlunoInserir.dataNasc)
         returning Aluno.Id into id;
-        "RETURN_VALUE" := 0;
     end if;
 end
 $$ language plpgsql;
 
--- Alters a student: "RETURN_VALUE" is 10 when the activity does not exist, 20 when the state does
--- not, 30 when another student has the matricula, 40 when another has the CPF, else 0.
+-- Alters a student; "RETURN_VALUE" is that of AlunoVerificar.
 create function AlunoAlterar(id int, idAtividade int, idEstado int, matricula varchar, cpf varchar,
     nome varchar, endereco varchar, cep varchar, telefone varchar, email varchar, dataNasc date,
     out "RETURN_VALUE" int) as $$
 begin
-    if not exists (select 1 from Atividade where Atividade.Id = AlunoAlterar.idAtividade) then
-        "RETURN_VALUE" := 10;
-    elsif not exists (select 1 from Estado where Estado.Id = AlunoAlterar.idEstado) then
-        "RETURN_VALUE" := 20;
-    elsif exists (select 1 from Aluno where Aluno.Matricula = AlunoAlterar.matricula and Aluno.Id <> AlunoAlterar.id) then
-        "RETURN_VALUE" := 30;
-    elsif exists (select 1 from Aluno where Aluno.Cpf = AlunoAlterar.cpf and Aluno.Id <> AlunoAlterar.id) then
-        "RETURN_VALUE" := 40;
-    else
+    "RETURN_VALUE" := AlunoVerificar(id, idAtividade, idEstado, matricula, cpf);
+    if "RETURN_VALUE" = 0 then
         update Aluno set IdAtividade = AlunoAlterar.idAtividade, IdEstado = AlunoAlterar.idEstado,
             Matricula = AlunoAlterar.matricula, Cpf = AlunoAlterar.cpf, Nome = AlunoAlterar.nome,
             Endereco = AlunoAlterar.endereco, Cep = AlunoAlterar.cep, Telefone = AlunoAlterar.telefone,
             Email = AlunoAlterar.email, DataNasc = AlunoAlterar.dataNasc
         where Aluno.Id = AlunoAlterar.id;
-        "RETURN_VALUE" := 0;
     end if;
 end
 $$ language plpgsql;
