@@ -1,6 +1,6 @@
 // Stand-in for the ReportViewer Web Forms control: no report definition is read. For each data
-// source of its LocalReport it renders the rows that the named data source control returns, as a
-// plain HTML table headed by the column names.
+// source of its LocalReport it renders the rows that the named data source control returns (a
+// DataView, as a SqlDataSource gives them), as a plain HTML table headed by the column names.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,20 +32,11 @@ namespace Microsoft.Reporting.WebForms
         {
             foreach (IEnumerable rows in localReport.Rows())
             {
+                PropertyDescriptorCollection columns = ((ITypedList)rows).GetItemProperties(null);
                 writer.Write("<table border=\"1\">");
-                PropertyDescriptorCollection columns = rows is ITypedList ? ((ITypedList)rows).GetItemProperties(null) : null;
-                bool header = false;
+                WriteRow(writer, "th", columns, null);
                 foreach (object row in rows)
-                {
-                    if (columns == null)
-                        columns = TypeDescriptor.GetProperties(row);
-                    if (!header)
-                        WriteRow(writer, "th", columns, null);
-                    header = true;
                     WriteRow(writer, "td", columns, row);
-                }
-                if (!header && columns != null)
-                    WriteRow(writer, "th", columns, null);
                 writer.Write("</table>");
             }
         }
@@ -98,7 +89,7 @@ namespace Microsoft.Reporting.WebForms
             rows = new List<IEnumerable>();
             foreach (ReportDataSource dataSource in dataSources)
                 owner.FindDataSource(dataSource.DataSourceId).GetView("").Select(
-                    DataSourceSelectArguments.Empty, data => rows.Add(data ?? new object[0]));
+                    DataSourceSelectArguments.Empty, data => { if (data != null) rows.Add(data); });
         }
 
         internal List<IEnumerable> Rows()
