@@ -91,6 +91,18 @@ namespace priverix.Tests
         }
 
         [Fact]
+        public void ExcluirAfterAFilterThatLeavesNoRowDeletesNothing()
+        {
+            Browser browser = Select(new Browser().Get("/view/aluno/index.aspx"), "Ana Souza")
+                .Post("ButtonFiltrar", null, ("TextBoxFiltroNome", "Carla"));
+
+            browser.Post(Excluir);
+
+            Assert.Contains("<h2>Alunos</h2>", browser.Html);
+            Assert.Equal(2L, Db.Execute("select count(*) from Aluno"));
+        }
+
+        [Fact]
         public void InserirOpensTheInsertPage()
         {
             Browser browser = new Browser().Get("/view/aluno/index.aspx").Post("ButtonInserir");

@@ -169,7 +169,7 @@ namespace priverix.view.aluno
                                         // An unparseable date leaves DateTime.MinValue (year 1),
                                         // which is below SqlDateTime.MinValue (1753-01-01) and so
                                         // falls into the error branch.
-                                        DateTime.TryParse(TextBoxDataNasc.Text, out dataNascimento);
+                                        DateTime.TryParse(TextBoxDataNasc.Text, System.Globalization.CultureInfo.GetCultureInfo("pt-BR"), System.Globalization.DateTimeStyles.None, out dataNascimento);
                                         if (dataNascimento < System.Data.SqlTypes.SqlDateTime.MinValue
                                             || dataNascimento > System.Data.SqlTypes.SqlDateTime.MaxValue)
                                         {
@@ -270,40 +270,44 @@ namespace priverix.view.aluno
             dbConnection = db.CreateConnection();
             dbCommand = db.GetStoredProcCommand(strNomeProcedure);
 
-            // The connection is opened before DiscoverParameters because discovery queries the
-            // procedure's parameters from the database.
-            dbConnection.Open();
-            dbCommand.Connection = dbConnection;
+            try
+            {
+                // The connection is opened before DiscoverParameters because discovery queries the
+                // procedure's parameters from the database.
+                dbConnection.Open();
+                dbCommand.Connection = dbConnection;
 
-            // Parameter names come from the procedure itself, so each name set below must match it
-            // exactly, or the indexer will fail.
-            db.DiscoverParameters(dbCommand);
+                // Parameter names come from the procedure itself, so each name set below must match
+                // it exactly, or the indexer will fail.
+                db.DiscoverParameters(dbCommand);
 
-            dbCommand.Parameters["@id"].Value = id;
-            dbCommand.Parameters["@idAtividade"].Value = idAtividade;
-            dbCommand.Parameters["@idEstado"].Value = idEstado;
-            dbCommand.Parameters["@matricula"].Value = matricula;
-            dbCommand.Parameters["@cpf"].Value = cpf;
-            dbCommand.Parameters["@nome"].Value = nome;
-            dbCommand.Parameters["@endereco"].Value = endereco;
-            dbCommand.Parameters["@cep"].Value = cep;
-            dbCommand.Parameters["@telefone"].Value = telefone;
-            dbCommand.Parameters["@email"].Value = email;
-            dbCommand.Parameters["@dataNasc"].Value = dataNasc;
+                dbCommand.Parameters["@id"].Value = id;
+                dbCommand.Parameters["@idAtividade"].Value = idAtividade;
+                dbCommand.Parameters["@idEstado"].Value = idEstado;
+                dbCommand.Parameters["@matricula"].Value = matricula;
+                dbCommand.Parameters["@cpf"].Value = cpf;
+                dbCommand.Parameters["@nome"].Value = nome;
+                dbCommand.Parameters["@endereco"].Value = endereco;
+                dbCommand.Parameters["@cep"].Value = cep;
+                dbCommand.Parameters["@telefone"].Value = telefone;
+                dbCommand.Parameters["@email"].Value = email;
+                dbCommand.Parameters["@dataNasc"].Value = dataNasc;
 
-            dbCommand.ExecuteNonQuery();
+                dbCommand.ExecuteNonQuery();
 
-            int intReturnValue;
-            // @RETURN_VALUE is added by parameter discovery and holds the procedure's integer
-            // return code.
-            int.TryParse(dbCommand.Parameters["@RETURN_VALUE"].Value.ToString(), out intReturnValue);
+                int intReturnValue;
+                // @RETURN_VALUE is added by parameter discovery and holds the procedure's integer
+                // return code.
+                int.TryParse(dbCommand.Parameters["@RETURN_VALUE"].Value.ToString(), out intReturnValue);
 
-            // If an exception occurs before this point, the command and connection are not
-            // disposed.
-            dbCommand.Dispose();
-            dbConnection.Dispose();
-
-            return intReturnValue;
+                return intReturnValue;
+            }
+            finally
+            {
+                // The command and connection are disposed even when the database throws.
+                dbCommand.Dispose();
+                dbConnection.Dispose();
+            }
         }
         
         #endregion

@@ -56,7 +56,7 @@ namespace priverix.view.aluno
             filtroMatricula = TextBoxFiltroMatricula.Text.Trim();
             filtroNome = TextBoxFiltroNome.Text.Trim();
             filtroCpf = TextBoxFiltroCpf.Text.Trim();
-            DateTime.TryParse(TextBoxFiltroDataNasc.Text, out filtroDataNasc);
+            DateTime.TryParse(TextBoxFiltroDataNasc.Text, System.Globalization.CultureInfo.GetCultureInfo("pt-BR"), System.Globalization.DateTimeStyles.None, out filtroDataNasc);
             if ((filtroDataNasc < System.Data.SqlTypes.SqlDateTime.MinValue.Value) || (filtroDataNasc > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
                 filtroDataNasc = DateTime.MinValue;
             filtroNomeAtividade = TextBoxFiltroNomeAtividade.Text.Trim();
@@ -171,14 +171,17 @@ namespace priverix.view.aluno
         }
 
         /// <summary>
-        /// Deletes the selected student through AlunoExcluir and rebinds the grid on success.
+        /// Deletes the selected student through AlunoExcluir and rebinds the grid on success. With
+        /// no selected row, as after a filter that leaves none, the id stays 0 and nothing happens.
         /// </summary>
         protected void ButtonExcluir_Click(object sender, EventArgs e)
         {
             int id;
 
             // obter o ID do aluno
-            int.TryParse(GridViewAluno.SelectedValue.ToString(), out id);
+            int.TryParse(Convert.ToString(GridViewAluno.SelectedValue), out id);
+            if (id == 0)
+                return;
             int retorno = AlunoExcluir(id);
 
             // verificar retorno
@@ -227,31 +230,36 @@ namespace priverix.view.aluno
             dbcon = db.CreateConnection();
             dbcmd = db.GetStoredProcCommand(strdbcmd);
 
-            // abrir conexão
-            dbcon.Open();
-            dbcmd.Connection = dbcon;
+            try
+            {
+                // abrir conexão
+                dbcon.Open();
+                dbcmd.Connection = dbcon;
 
-            // definir e criar parâmetros
-            db.DiscoverParameters(dbcmd);
+                // definir e criar parâmetros
+                db.DiscoverParameters(dbcmd);
 
-            // atribuir valores de parâmetros
-            dbcmd.Parameters["@id"].Value = id;
+                // atribuir valores de parâmetros
+                dbcmd.Parameters["@id"].Value = id;
 
-            // executar dbcmd
-            dbcmd.ExecuteNonQuery();
+                // executar dbcmd
+                dbcmd.ExecuteNonQuery();
 
-            // obter valores
-            int retorno;
+                // obter valores
+                int retorno;
 
-            // A null or unparsable return value becomes 0, the same as success.
-            int.TryParse(dbcmd.Parameters["@RETURN_VALUE"].Value.ToString(), out retorno);
+                // A null or unparsable return value becomes 0, the same as success.
+                int.TryParse(dbcmd.Parameters["@RETURN_VALUE"].Value.ToString(), out retorno);
 
-            // fechar e liberar objetos
-            dbcmd.Dispose();
-            dbcon.Dispose();
-
-            // retornar valor
-            return retorno;
+                // retornar valor
+                return retorno;
+            }
+            finally
+            {
+                // fechar e liberar objetos, também quando o banco de dados lança um erro
+                dbcmd.Dispose();
+                dbcon.Dispose();
+            }
         }
     }
 }

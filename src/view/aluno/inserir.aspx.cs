@@ -126,7 +126,7 @@ namespace priverix.view.aluno
             email = TextBoxEmail.Text.Trim();
             // A failed parse leaves DateTime.MinValue, which lies below SqlDateTime.MinValue
             // (1753-01-01), so an empty or malformed date is rejected by the range check below.
-            DateTime.TryParse(TextBoxDataNasc.Text, out dataNasc);
+            DateTime.TryParse(TextBoxDataNasc.Text, System.Globalization.CultureInfo.GetCultureInfo("pt-BR"), System.Globalization.DateTimeStyles.None, out dataNasc);
             // Keeps the date inside the range SQL Server datetime accepts, so the procedure call
             // does not fail on out-of-range dates.
             if ((dataNasc < SqlDateTime.MinValue.Value) || (dataNasc > SqlDateTime.MaxValue.Value))
@@ -221,42 +221,47 @@ namespace priverix.view.aluno
             dbcon = db.CreateConnection();
             dbcmd = db.GetStoredProcCommand(strdbcmd);
 
-            // abrir conexão
-            dbcon.Open();
-            dbcmd.Connection = dbcon;
+            try
+            {
+                // abrir conexão
+                dbcon.Open();
+                dbcmd.Connection = dbcon;
 
-            // definir e criar parâmetros
-            db.DiscoverParameters(dbcmd);
+                // definir e criar parâmetros
+                db.DiscoverParameters(dbcmd);
 
-            // atribuir valores de parâmetros
-            dbcmd.Parameters["@id"].Value = 0;
-            dbcmd.Parameters["@idAtividade"].Value = idAtividade;
-            dbcmd.Parameters["@idEstado"].Value = idEstado;
-            dbcmd.Parameters["@matricula"].Value = matricula;
-            dbcmd.Parameters["@cpf"].Value = cpf;
-            dbcmd.Parameters["@nome"].Value = nome;
-            dbcmd.Parameters["@endereco"].Value = endereco;
-            dbcmd.Parameters["@cep"].Value = cep;
-            dbcmd.Parameters["@telefone"].Value = telefone;
-            dbcmd.Parameters["@email"].Value = email;
-            dbcmd.Parameters["@dataNasc"].Value = dataNasc;
+                // atribuir valores de parâmetros
+                dbcmd.Parameters["@id"].Value = 0;
+                dbcmd.Parameters["@idAtividade"].Value = idAtividade;
+                dbcmd.Parameters["@idEstado"].Value = idEstado;
+                dbcmd.Parameters["@matricula"].Value = matricula;
+                dbcmd.Parameters["@cpf"].Value = cpf;
+                dbcmd.Parameters["@nome"].Value = nome;
+                dbcmd.Parameters["@endereco"].Value = endereco;
+                dbcmd.Parameters["@cep"].Value = cep;
+                dbcmd.Parameters["@telefone"].Value = telefone;
+                dbcmd.Parameters["@email"].Value = email;
+                dbcmd.Parameters["@dataNasc"].Value = dataNasc;
 
-            // executar dbcmd
-            dbcmd.ExecuteNonQuery();
+                // executar dbcmd
+                dbcmd.ExecuteNonQuery();
 
-            // obter valores
-            int retorno;
+                // obter valores
+                int retorno;
 
-            // A null or unparsable return value becomes 0, the same as success.
-            int.TryParse(dbcmd.Parameters["@RETURN_VALUE"].Value.ToString(), out retorno);
-            int.TryParse(dbcmd.Parameters["@id"].Value.ToString(), out id);
+                // A null or unparsable return value becomes 0, the same as success.
+                int.TryParse(dbcmd.Parameters["@RETURN_VALUE"].Value.ToString(), out retorno);
+                int.TryParse(dbcmd.Parameters["@id"].Value.ToString(), out id);
 
-            // fechar e liberar objetos
-            dbcmd.Dispose();
-            dbcon.Dispose();
-
-            // retornar valor
-            return retorno;
+                // retornar valor
+                return retorno;
+            }
+            finally
+            {
+                // fechar e liberar objetos, também quando o banco de dados lança um erro
+                dbcmd.Dispose();
+                dbcon.Dispose();
+            }
         }
     }
 }

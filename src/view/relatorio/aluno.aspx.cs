@@ -22,7 +22,7 @@ namespace priverix.view.relatorio
             filtroMatricula = TextBoxFiltroMatricula.Text.Trim();
             filtroNome = TextBoxFiltroNome.Text.Trim();
             filtroCpf = TextBoxFiltroCpf.Text.Trim();
-            DateTime.TryParse(TextBoxFiltroDataNasc.Text, out filtroDataNasc);
+            DateTime.TryParse(TextBoxFiltroDataNasc.Text, System.Globalization.CultureInfo.GetCultureInfo("pt-BR"), System.Globalization.DateTimeStyles.None, out filtroDataNasc);
             // Dates that failed to parse or fall outside the SQL Server datetime range become
             // DateTime.MinValue, which means no date filter from here on.
             if ((filtroDataNasc < System.Data.SqlTypes.SqlDateTime.MinValue.Value) || (filtroDataNasc > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
