@@ -25,9 +25,9 @@ namespace priverix.view.aluno
             if (id == 0) ButtonCancelar_Click(null, null);
 
             // The id is an int that has already been parsed, so only digits reach the SQL text.
-            string whereCondition = "select * from ViewAluno where Id = " + id.ToString();
+            string consultaSQL = "select * from ViewAluno where Id = " + id.ToString();
 
-            SqlDataSourceObterAluno.SelectCommand = whereCondition;
+            SqlDataSourceObterAluno.SelectCommand = consultaSQL;
             SqlDataSourceObterAluno.DataSourceMode = SqlDataSourceMode.DataSet;
             // With DataSourceMode set to DataSet, Select returns a DataView, which makes this cast
             // valid.
